@@ -4,6 +4,11 @@ using UnityEngine;
 [Serializable]
 public partial class Control : MonoBehaviour
 {
+	public float angleMin;
+	public float angleMax;
+	public float angle;
+	public Transform forceStrip;
+
 	public Control()
 	{
 		angleMin = -0.62f;

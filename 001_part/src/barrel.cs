@@ -4,6 +4,7 @@ using UnityEngine;
 [Serializable]
 public partial class barrel : MonoBehaviour
 {
+	public Transform control;
 	public barrel(){}
 	public virtual void Update()
 	{

@@ -4,6 +4,8 @@ using UnityEngine;
 [Serializable]
 public partial class personLimitAngle : MonoBehaviour
 {
+	public float angle;
+	public Transform _person;
 	public personLimitAngle(){}
 	public virtual void LateUpdate()
 	{

@@ -1,0 +1,294 @@
+// A stand-in for the Unity engine, not the engine: plain physics. Bodies move by their velocity each
+// fixed step under gravity and drag; colliders are boxes (size times scale about the transform's
+// position, 2D ones ignore z); overlaps that start send OnTriggerEnter(2D) or OnCollisionEnter(2D).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity;
+		public float mass = 1f, drag;
+		public bool useGravity = true, isKinematic;
+		internal bool resting;
+
+		public void AddForce(Vector3 force) { if (!isKinematic) velocity += force / mass * Time.fixedDeltaTime; }
+		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
+		public void AddRelativeForce(Vector3 force) { AddForce(transform.rotation * force); }
+		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius) { AddExplosionForce(explosionForce, explosionPosition, explosionRadius, 0); }
+		public void AddExplosionForce(float explosionForce, Vector3 explosionPosition, float explosionRadius, float upwardsModifier)
+		{
+			Vector3 centre = explosionPosition - Vector3.up * upwardsModifier, away = transform.position - centre;
+			float distance = away.magnitude;
+			if (distance > explosionRadius) return;
+			AddForce(away.normalized * explosionForce * (1 - distance / explosionRadius));
+		}
+	}
+
+	public class Rigidbody2D : Component
+	{
+		public Vector2 velocity;
+		public float mass = 1f, drag, gravityScale = 1f, angularVelocity;
+		public bool isKinematic, fixedAngle;
+		internal bool resting;
+
+		public void AddForce(Vector2 force) { if (!isKinematic) velocity += force * (Time.fixedDeltaTime / mass); }
+		public void AddRelativeForce(Vector2 force) { AddForce(transform.rotation * (Vector3)force); }
+		public void AddTorque(float torque) { if (!isKinematic && !fixedAngle) angularVelocity += torque / mass * Time.fixedDeltaTime; }
+	}
+
+	interface IBox
+	{
+		bool Trigger { get; }
+		bool TwoD { get; }
+		Vector3 Size { get; }
+	}
+
+	public class Collider : Component, IBox
+	{
+		public bool isTrigger;
+		bool IBox.Trigger { get { return isTrigger; } }
+		bool IBox.TwoD { get { return false; } }
+		Vector3 IBox.Size { get { return BoxSize; } }
+		internal virtual Vector3 BoxSize { get { return Vector3.one; } }
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 size = Vector3.one;
+		internal override Vector3 BoxSize { get { return size; } }
+	}
+
+	public class Collider2D : Behaviour, IBox
+	{
+		public bool isTrigger;
+		bool IBox.Trigger { get { return isTrigger; } }
+		bool IBox.TwoD { get { return true; } }
+		Vector3 IBox.Size { get { return BoxSize; } }
+		internal virtual Vector3 BoxSize { get { return Vector3.one; } }
+	}
+
+	public class BoxCollider2D : Collider2D
+	{
+		public Vector2 size = new Vector2(1, 1);
+		internal override Vector3 BoxSize { get { return new Vector3(size.x, size.y, 1); } }
+	}
+
+	public class Collision
+	{
+		public GameObject gameObject { get; internal set; }
+		public Transform transform { get { return gameObject.transform; } }
+		public Vector3 relativeVelocity { get; internal set; }
+	}
+
+	public class Collision2D
+	{
+		public GameObject gameObject { get; internal set; }
+		public Transform transform { get { return gameObject.transform; } }
+		public Vector2 relativeVelocity { get; internal set; }
+	}
+
+	public static class Physics
+	{
+		static readonly HashSet<(Component, Component)> touching = new HashSet<(Component, Component)>();
+		static readonly Dictionary<Component, Vector3> last = new Dictionary<Component, Vector3>();
+
+		internal static void Reset() { touching.Clear(); last.Clear(); }
+
+		struct Box
+		{
+			public Component c; public IBox shape; public Component body; public Vector3 min, max;
+		}
+
+		static Component Body(Component c, bool twoD)
+		{
+			for (Transform t = c.transform; t != null; t = t.parent)
+			{
+				Component b = twoD ? t.GetComponent<Rigidbody2D>() : (Component)t.GetComponent<Rigidbody>();
+				if (b != null) return b;
+			}
+			return null;
+		}
+
+		static Box Bounds(Component c, Vector3 at)
+		{
+			IBox shape = (IBox)c;
+			Vector3 s = Vector3.Scale(shape.Size, c.transform.lossyScale);
+			Vector3 half = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) / 2;
+			return new Box { c = c, shape = shape, min = at - half, max = at + half };
+		}
+
+		static List<Box> Colliders()
+		{
+			var boxes = new List<Box>();
+			foreach (GameObject go in Engine.AllActive())
+				foreach (Component c in go.components)
+					if (c is IBox shape && !(c is Behaviour b && !b.enabled))
+					{
+						Vector3 now = c.transform.position;
+						Box box = Bounds(c, now);
+						// The box swept from last step's place, so fast shells don't pass through.
+						if (last.TryGetValue(c, out Vector3 was))
+						{
+							Box before = Bounds(c, was);
+							box.min = new Vector3(Math.Min(box.min.x, before.min.x), Math.Min(box.min.y, before.min.y), Math.Min(box.min.z, before.min.z));
+							box.max = new Vector3(Math.Max(box.max.x, before.max.x), Math.Max(box.max.y, before.max.y), Math.Max(box.max.z, before.max.z));
+						}
+						last[c] = now;
+						box.body = Body(c, shape.TwoD);
+						boxes.Add(box);
+					}
+			return boxes;
+		}
+
+		static bool Overlap(Box a, Box b, bool twoD)
+		{
+			return a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y
+				&& (twoD || (a.min.z <= b.max.z && b.min.z <= a.max.z));
+		}
+
+		internal static void Step()
+		{
+			float dt = Time.fixedDeltaTime;
+			foreach (GameObject go in Engine.AllActive().ToList())
+				foreach (Component c in go.components.ToArray())
+				{
+					if (c is Rigidbody2D b2 && !b2.isKinematic)
+					{
+						if (!b2.resting) b2.velocity += new Vector2(0, -9.81f * b2.gravityScale * dt);
+						b2.velocity = b2.velocity * (1 / (1 + dt * b2.drag));
+						b2.transform.position += (Vector3)(b2.velocity * dt);
+						if (b2.angularVelocity != 0 && !b2.fixedAngle) b2.transform.rotation = Quaternion.Euler(0, 0, b2.angularVelocity * dt) * b2.transform.rotation;
+					}
+					else if (c is Rigidbody b3 && !b3.isKinematic)
+					{
+						if (b3.useGravity && !b3.resting) b3.velocity += new Vector3(0, -9.81f * dt, 0);
+						b3.velocity = b3.velocity * (1 / (1 + dt * b3.drag));
+						b3.transform.position += b3.velocity * dt;
+					}
+				}
+
+			List<Box> boxes = Colliders();
+			var now = new HashSet<(Component, Component)>();
+			var resting = new HashSet<Component>();
+			var started = new List<(Box, Box)>();
+			for (int i = 0; i < boxes.Count; i++)
+				for (int j = i + 1; j < boxes.Count; j++)
+				{
+					Box a = boxes[i], b = boxes[j];
+					bool twoD = a.shape.TwoD;
+					if (twoD != b.shape.TwoD || (a.body == null && b.body == null) || (a.body != null && a.body == b.body)) continue;
+					if (!Overlap(a, b, twoD)) continue;
+					now.Add((a.c, b.c));
+					if (!a.shape.Trigger && !b.shape.Trigger)
+					{
+						if (a.body != null) resting.Add(a.body);
+						if (b.body != null) resting.Add(b.body);
+					}
+					if (!touching.Contains((a.c, b.c))) started.Add((a, b));
+				}
+			touching.Clear();
+			touching.UnionWith(now);
+			foreach (GameObject go in Engine.AllActive())
+				foreach (Component c in go.components)
+				{
+					if (c is Rigidbody2D b2) b2.resting = resting.Contains(c);
+					else if (c is Rigidbody b3) b3.resting = resting.Contains(c);
+				}
+			foreach (var (a, b) in started)
+			{
+				if (a.c.destroyed || b.c.destroyed) continue;
+				bool twoD = a.shape.TwoD;
+				if (a.shape.Trigger || b.shape.Trigger)
+				{
+					string message = twoD ? "OnTriggerEnter2D" : "OnTriggerEnter";
+					Tell(a.c, message, b.c);
+					Tell(b.c, message, a.c);
+					continue;
+				}
+				Vector3 va = Velocity(a.body), vb = Velocity(b.body);
+				Stop(a.body); Stop(b.body);
+				if (twoD)
+				{
+					Tell(a.c, "OnCollisionEnter2D", new Collision2D { gameObject = b.c.gameObject, relativeVelocity = vb - va });
+					Tell(b.c, "OnCollisionEnter2D", new Collision2D { gameObject = a.c.gameObject, relativeVelocity = va - vb });
+				}
+				else
+				{
+					Tell(a.c, "OnCollisionEnter", new Collision { gameObject = b.c.gameObject, relativeVelocity = vb - va });
+					Tell(b.c, "OnCollisionEnter", new Collision { gameObject = a.c.gameObject, relativeVelocity = va - vb });
+				}
+			}
+		}
+
+		static Vector3 Velocity(Component body)
+		{
+			if (body is Rigidbody2D b2) return b2.velocity;
+			if (body is Rigidbody b3) return b3.velocity;
+			return Vector3.zero;
+		}
+		static void Stop(Component body)
+		{
+			if (body is Rigidbody2D b2) { b2.velocity = Vector2.up * 0; b2.angularVelocity = 0; }
+			else if (body is Rigidbody b3) b3.velocity = Vector3.zero;
+		}
+		static void Tell(Component c, string message, object argument)
+		{
+			foreach (Component script in c.gameObject.components.ToArray())
+				if (script is MonoBehaviour mb && !mb.destroyed && mb.enabled) Engine.Send(mb, message, argument);
+		}
+
+		public static Collider[] OverlapSphere(Vector3 position, float radius)
+		{
+			var found = new List<Collider>();
+			foreach (GameObject go in Engine.AllActive())
+				foreach (Component c in go.components)
+					if (c is Collider col)
+					{
+						Box box = Bounds(col, col.transform.position);
+						float dx = Math.Max(box.min.x - position.x, Math.Max(0, position.x - box.max.x));
+						float dy = Math.Max(box.min.y - position.y, Math.Max(0, position.y - box.max.y));
+						float dz = Math.Max(box.min.z - position.z, Math.Max(0, position.z - box.max.z));
+						if (dx * dx + dy * dy + dz * dz <= radius * radius) found.Add(col);
+					}
+			return found.ToArray();
+		}
+
+		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
+		{
+			hitInfo = new RaycastHit();
+			float best = distance;
+			bool hit = false;
+			foreach (GameObject go in Engine.AllActive())
+				foreach (Component c in go.components)
+				{
+					if (!(c is Collider col) || (layerMask & (1 << go.layer)) == 0) continue;
+					Box box = Bounds(col, col.transform.position);
+					if (Enter(ray, box, out float t) && t <= best)
+					{
+						best = t; hit = true;
+						hitInfo = new RaycastHit { point = ray.origin + ray.direction * t, distance = t, collider = col };
+					}
+				}
+			return hit;
+		}
+		// Slab test: where the ray enters the box.
+		static bool Enter(Ray ray, Box box, out float t)
+		{
+			float near = 0, far = float.PositiveInfinity;
+			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
+			float[] lo = { box.min.x, box.min.y, box.min.z }, hi = { box.max.x, box.max.y, box.max.z };
+			for (int i = 0; i < 3; i++)
+			{
+				if (Math.Abs(d[i]) < 1e-8f) { if (o[i] < lo[i] || o[i] > hi[i]) { t = 0; return false; } continue; }
+				float t1 = (lo[i] - o[i]) / d[i], t2 = (hi[i] - o[i]) / d[i];
+				near = Math.Max(near, Math.Min(t1, t2));
+				far = Math.Min(far, Math.Max(t1, t2));
+			}
+			t = near;
+			return near <= far;
+		}
+	}
+}
