@@ -24,6 +24,8 @@ namespace UnityEngine
 		public static bool MouseHeld;
 		public static Vector3 MousePosition;
 		public static KeyCode? Key;
+		/// <summary>The active objects of the scene, parents before children.</summary>
+		public static IEnumerable<GameObject> Scene() { return Engine.AllActive(); }
 		/// <summary>Set when Application.Quit is called.</summary>
 		public static bool QuitRequested;
 	}

@@ -90,6 +90,13 @@ namespace UnityEngine
 		public Vector2 relativeVelocity { get; internal set; }
 	}
 
+	/// <summary>The project's 2D layer collision settings, which the host sets.</summary>
+	public static class Physics2D
+	{
+		internal static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
+		public static void IgnoreLayerCollision(int layer1, int layer2) { ignored.Add((Math.Min(layer1, layer2), Math.Max(layer1, layer2))); }
+	}
+
 	public static class Physics
 	{
 		static readonly HashSet<(Component, Component)> touching = new HashSet<(Component, Component)>();
@@ -180,6 +187,7 @@ namespace UnityEngine
 					Box a = boxes[i], b = boxes[j];
 					bool twoD = a.shape.TwoD;
 					if (twoD != b.shape.TwoD || (a.body == null && b.body == null) || (a.body != null && a.body == b.body)) continue;
+					if (twoD && Physics2D.ignored.Contains((Math.Min(a.c.gameObject.layer, b.c.gameObject.layer), Math.Max(a.c.gameObject.layer, b.c.gameObject.layer)))) continue;
 					if (!Overlap(a, b, twoD)) continue;
 					now.Add((a.c, b.c));
 					if (!a.shape.Trigger && !b.shape.Trigger)

@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A run of the example on its own save file, fed typed commands; returns what each printed.</summary>
+sealed class Game
+{
+	readonly StringWriter output = new StringWriter();
+	public readonly string SaveFile = Path.GetTempFileName();
+
+	public Game(string saved = "")
+	{
+		File.WriteAllText(SaveFile, saved.Replace(' ', '\n'));
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", SaveFile);
+		UnityEngine.Random.seed = 7;
+		Host.Output = output;
+		Program.Start();
+	}
+
+	/// <summary>Starts Drama from the start screen, its menu open and time stopped.</summary>
+	public static Game InDrama(string saved = "")
+	{
+		var game = new Game(saved);
+		game.Do("click Load", "wait 1.1");
+		return game;
+	}
+
+	public bool Running = true;
+
+	public string Do(params string[] commands)
+	{
+		int from = output.GetStringBuilder().Length;
+		foreach (string command in commands) Running = Running && Program.Run(command);
+		return output.ToString().Substring(from);
+	}
+
+	public string Saved { get { return File.ReadAllText(SaveFile); } }
+}
