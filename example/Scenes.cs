@@ -312,11 +312,11 @@ public static class Scenes
 		Click("buyHowitzer", weaponPage, images.buyHowitzer);
 		Click("buyLaserGun", weaponPage, images.buyLaserGun);
 		Click("buyTorpedo", weaponPage, images.buyTorpedo);
-		images.txtMorResult = Upgrade("Mortar", weaponPage, images.IntensifyMortar, out images.txtMorConsume);
-		images.txtCanResult = Upgrade("Cannon", weaponPage, images.IntensifyCannon, out images.txtCanConsume);
-		images.txtHowResult = Upgrade("Howitzer", weaponPage, images.IntensifyHowitzer, out images.txtHowConsume);
-		images.txtLasResult = Upgrade("LaserGun", weaponPage, images.IntensifyLaserGun, out images.txtLasConsume);
-		images.txtTorResult = Upgrade("Torpedo", weaponPage, images.IntensifyTorpedo, out images.txtTorConsume);
+		images.txtMorResult = Upgrade("Mortar", weaponPage, images.IntensifyMortar, "1000", out images.txtMorConsume);
+		images.txtCanResult = Upgrade("Cannon", weaponPage, images.IntensifyCannon, "1000", out images.txtCanConsume);
+		images.txtHowResult = Upgrade("Howitzer", weaponPage, images.IntensifyHowitzer, "2000", out images.txtHowConsume);
+		images.txtLasResult = Upgrade("LaserGun", weaponPage, images.IntensifyLaserGun, "3000", out images.txtLasConsume);
+		images.txtTorResult = Upgrade("Torpedo", weaponPage, images.IntensifyTorpedo, "8000", out images.txtTorConsume);
 
 		GameObject propPage = Hidden(Make("prop", menu));
 		images._prop = propPage;
@@ -363,12 +363,12 @@ public static class Scenes
 		return gun;
 	}
 
-	static Text Upgrade(string name, GameObject page, UnityAction intensify, out Text consume)
+	static Text Upgrade(string name, GameObject page, UnityAction intensify, string price, out Text consume)
 	{
 		GameObject entry = Make("intensify" + name, page);
 		Click("Intensify" + name, entry, intensify);
-		consume = Label("consume", Make("price", entry));
-		return Label("result", entry);
+		consume = Label("consume", Make("price", entry), price);
+		return Label("result", entry, "+0");
 	}
 
 	static GameObject Batch(float x, Prefabs p)

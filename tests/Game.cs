@@ -9,11 +9,13 @@ using Xunit;
 sealed class Game
 {
 	readonly StringWriter output = new StringWriter();
-	public readonly string SaveFile = Path.GetTempFileName();
+	public readonly string SaveFile;
 
-	public Game(string saved = "")
+	/// <summary>A run on a new save holding saved ("_golds=500 _rank=3"), or on an earlier run's file.</summary>
+	public Game(string saved = "", string file = null)
 	{
-		File.WriteAllText(SaveFile, saved.Replace(' ', '\n'));
+		SaveFile = file ?? Path.GetTempFileName();
+		if (file == null) File.WriteAllText(SaveFile, saved.Replace(' ', '\n'));
 		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", SaveFile);
 		UnityEngine.Random.seed = 7;
 		Host.Output = output;
@@ -21,10 +23,18 @@ sealed class Game
 	}
 
 	/// <summary>Starts Drama from the start screen, its menu open and time stopped.</summary>
-	public static Game InDrama(string saved = "")
+	public static Game InDrama(string saved = "", string file = null)
 	{
-		var game = new Game(saved);
+		var game = new Game(saved, file);
 		game.Do("click Load", "wait 1.1");
+		return game;
+	}
+
+	/// <summary>Drama with its menu closed and the game running.</summary>
+	public static Game Playing(string saved = "")
+	{
+		Game game = InDrama(saved);
+		game.Do("click CloseMenu", "wait 1.1");
 		return game;
 	}
 

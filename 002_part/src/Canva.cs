@@ -143,7 +143,7 @@ public class Canva : MonoBehaviour {
 		this.crossDissolve.Play("fade-in");
 		this.menu.active = false;
 		//游戏正常进行状态则播放所有声音
-		if(PauseBo == true)foreach(AudioSource _audioSource in music)if(_audioSource.gameObject.active)_audioSource.Play();
+		if(PauseBo == true){foreach(AudioSource _audioSource in music)if(_audioSource.gameObject.active)_audioSource.Play();}
 		//游戏暂停状态则设定游戏暂停
 		else{
 			// This runs from CloseMenu after 1 s at timeScale 1; if the game was paused before the

@@ -87,6 +87,7 @@ public class MenuImages : MonoBehaviour {
 		imaGold.text = canvas.golds.ToString();
 		imaDiamond.text = canvas.diamonds.ToString();
 		imaScoreHistory.text = canvas.scoreHistory.ToString();
+		imaRank.text = canvas.strRank;
 		
 		// The placeholder trophy text is hidden only when a copper cup exists, so silver or gold
 		// alone still leaves it showing.
