@@ -394,8 +394,10 @@ public static class Scenes
 		Ai ai = Add<Ai>(aiObject);
 		ai.ChildrenNumber = soldiers;
 		if (balloon) Add<FireBalloon>(aiObject).childrenNumber = ai;
-		GameObject hull = Box3(Make(balloon ? "basket" : "hull", aiObject, 0, balloon ? -1.2f : -3.9f), balloon ? 1.5f : 6, balloon ? 0.6f : 2.5f, false);
+		// A deck, and a keel below it that stops a soldier pushed through the deck.
+		GameObject hull = Box3(Make(balloon ? "basket" : "hull", aiObject, 0, balloon ? -1.2f : -2.775f), balloon ? 1.5f : 6, balloon ? 0.6f : 0.25f, false);
 		hull.layer = 9;
+		if (!balloon) Box3(Make("keel", hull, 0, -1.25f), 6, 2.2f, false).layer = 9;
 		Still(hull);
 		Sprite(hull);
 		ai.ship = hull;

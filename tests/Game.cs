@@ -38,6 +38,16 @@ sealed class Game
 		return game;
 	}
 
+	/// <summary>Playing, with the howitzer, laser gun and torpedo bought in the shop and the skills panel open.</summary>
+	public static Game Armed()
+	{
+		Game game = Playing("_diamonds=200");
+		game.Do("click NotBuyWeapons");
+		foreach (string weapon in new[] { "Howitzer", "LaserGun", "Torpedo" }) game.Do("click buy" + weapon, "click RemConfirm", "click RemConfirm");
+		game.Do("click CloseMenu", "wait 1.1", "click SkillShowAndConceal");
+		return game;
+	}
+
 	public bool Running = true;
 
 	public string Do(params string[] commands)
