@@ -51,7 +51,7 @@ public class WeaponTests
 	public void MortarStarSticksExplodesAndScores()
 	{
 		Game game = Game.Playing();
-		string hit = game.Do("wait 14", "aim 1000 540", "press", "wait 0.3", "release", "wait 1.2", "look star(Clone)");
+		string hit = game.Do("wait 14", "aim 1000 520", "press", "wait 0.3", "release", "wait 1.2", "look star(Clone)");
 		Assert.Contains("sound hit", hit);
 		Assert.Contains("batch/array1/Ship/star(Clone)", hit);
 		string after = game.Do("wait 1.9", "look Explode(Clone)", "show");

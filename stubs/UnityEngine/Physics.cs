@@ -13,6 +13,7 @@ namespace UnityEngine
 		public float mass = 1f, drag;
 		public bool useGravity = true, isKinematic;
 		internal bool resting;
+		internal float spin;	// degrees a second about z
 
 		public void AddForce(Vector3 force) { if (!isKinematic) velocity += force / mass * Time.fixedDeltaTime; }
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
@@ -23,7 +24,15 @@ namespace UnityEngine
 			Vector3 centre = explosionPosition - Vector3.up * upwardsModifier, away = transform.position - centre;
 			float distance = away.magnitude;
 			if (distance > explosionRadius) return;
-			AddForce(away.normalized * explosionForce * (1 - distance / explosionRadius));
+			Vector3 force = away.normalized * explosionForce * (1 - distance / explosionRadius);
+			AddForce(force);
+			// As in Unity, the force acts where the box is nearest the explosion, so it turns the body too.
+			BoxCollider box = GetComponent<BoxCollider>();
+			if (box == null || isKinematic) return;
+			Vector3 size = Vector3.Scale(box.size, transform.lossyScale) / 2, at = transform.position;
+			Vector3 arm = new Vector3(Mathf.Clamp(centre.x, at.x - size.x, at.x + size.x), Mathf.Clamp(centre.y, at.y - size.y, at.y + size.y), 0) - at;
+			float inertia = mass * (size.x * size.x + size.y * size.y) / 3;
+			if (inertia > 0) spin += (arm.x * force.y - arm.y * force.x) / inertia * Time.fixedDeltaTime * 57.29578f;
 		}
 	}
 
@@ -106,7 +115,9 @@ namespace UnityEngine
 
 		struct Box
 		{
-			public Component c; public IBox shape; public Component body; public Vector3 min, max;
+			public Component c; public IBox shape; public Component body; public Vector3 was, at, half;
+			public Vector3 min { get { return at - half; } }
+			public Vector3 max { get { return at + half; } }
 		}
 
 		static Component Body(Component c, bool twoD)
@@ -123,8 +134,7 @@ namespace UnityEngine
 		{
 			IBox shape = (IBox)c;
 			Vector3 s = Vector3.Scale(shape.Size, c.transform.lossyScale);
-			Vector3 half = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) / 2;
-			return new Box { c = c, shape = shape, min = at - half, max = at + half };
+			return new Box { c = c, shape = shape, was = at, at = at, half = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) / 2 };
 		}
 
 		static List<Box> Colliders()
@@ -134,26 +144,31 @@ namespace UnityEngine
 				foreach (Component c in go.components)
 					if (c is IBox shape && !(c is Behaviour b && !b.enabled))
 					{
-						Vector3 now = c.transform.position;
-						Box box = Bounds(c, now);
-						// The box swept from last step's place, so fast shells don't pass through.
-						if (last.TryGetValue(c, out Vector3 was))
-						{
-							Box before = Bounds(c, was);
-							box.min = new Vector3(Math.Min(box.min.x, before.min.x), Math.Min(box.min.y, before.min.y), Math.Min(box.min.z, before.min.z));
-							box.max = new Vector3(Math.Max(box.max.x, before.max.x), Math.Max(box.max.y, before.max.y), Math.Max(box.max.z, before.max.z));
-						}
-						last[c] = now;
+						Box box = Bounds(c, c.transform.position);
+						if (last.TryGetValue(c, out Vector3 was)) box.was = was;
+						last[c] = box.at;
 						box.body = Body(c, shape.TwoD);
 						boxes.Add(box);
 					}
 			return boxes;
 		}
 
+		// Checked along the step's motion in pieces no longer than the boxes, so fast shells don't pass through.
 		static bool Overlap(Box a, Box b, bool twoD)
 		{
-			return a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y
-				&& (twoD || (a.min.z <= b.max.z && b.min.z <= a.max.z));
+			float pieces = Math.Max(Pieces(a), Pieces(b));
+			for (int k = 1; k <= pieces; k++)
+			{
+				Vector3 pa = a.was + (a.at - a.was) * (k / pieces), pb = b.was + (b.at - b.was) * (k / pieces);
+				if (Math.Abs(pa.x - pb.x) <= a.half.x + b.half.x && Math.Abs(pa.y - pb.y) <= a.half.y + b.half.y
+					&& (twoD || Math.Abs(pa.z - pb.z) <= a.half.z + b.half.z)) return true;
+			}
+			return false;
+		}
+		static float Pieces(Box box)
+		{
+			float small = Math.Max(0.05f, Math.Min(box.half.x, box.half.y));
+			return Math.Min(20, Math.Max(1, (float)Math.Ceiling((box.at - box.was).magnitude / small)));
 		}
 
 		internal static void Step()
@@ -174,6 +189,8 @@ namespace UnityEngine
 						if (b3.useGravity && !b3.resting) b3.velocity += new Vector3(0, -9.81f * dt, 0);
 						b3.velocity = b3.velocity * (1 / (1 + dt * b3.drag));
 						b3.transform.position += b3.velocity * dt;
+						b3.spin *= 1 / (1 + dt * (b3.drag + 0.05f));
+						if (b3.spin != 0) b3.transform.rotation = Quaternion.Euler(0, 0, b3.spin * dt) * b3.transform.rotation;
 					}
 				}
 
