@@ -22,10 +22,7 @@ public static class Program
 	public static void Start()
 	{
 		Scenes.Register();
-		Host.MouseHeld = false;
-		Host.QuitRequested = false;
-		Time.timeScale = 1;
-		Host.Load("start");
+		Host.Launch("start");
 		Host.Frame();
 	}
 

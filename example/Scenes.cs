@@ -13,6 +13,8 @@ public static class Scenes
 		Host.Register("start", BuildStart);
 		Host.Register("Drama", BuildDrama);
 		Physics2D.IgnoreLayerCollision(10, 10);	// the laser beam and its sphere
+		Physics2D.IgnoreLayerCollision(12, 0);	// the waves' markers and the AiCollider meet nothing else
+		Physics2D.IgnoreLayerCollision(12, 10);
 	}
 
 	static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
@@ -334,6 +336,7 @@ public static class Scenes
 
 		// The waves, and the collider at the field's right edge that lets them in.
 		GameObject aiCollider = Box(Make("AiCollider", null, 30, 9), 1, 2, true);
+		aiCollider.layer = 12;
 		Body2(aiCollider, true);
 		Add<AiCollider>(aiCollider).cupEffects = Add<Animator>(Make("cupEffects", ui));
 		GameObject batch1 = Batch(70, p);
@@ -374,6 +377,7 @@ public static class Scenes
 	static GameObject Batch(float x, Prefabs p)
 	{
 		GameObject batchObject = Box(Make("batch", null, x, 9), 1, 1, true);
+		batchObject.layer = 12;
 		Add<batch>(batchObject);
 		Add<activeObject>(batchObject)._activeObject = batchObject;
 		GameObject coins = Make("instantiateGolds", batchObject);
@@ -389,6 +393,7 @@ public static class Scenes
 	{
 		bool balloon = name == "FireBalloon";
 		GameObject wrapper = Box(Make("array" + batchObject.transform.Cast<Transform>().Count(), batchObject, x - batchObject.transform.position.x, 0), 1, 1, true);
+		wrapper.layer = 12;
 		GameObject aiObject = Hidden(Make(name, wrapper, 0, balloon ? 4.17f - 9 : -9));
 		Add<activeObject>(wrapper)._activeObject = aiObject;
 		Ai ai = Add<Ai>(aiObject);
@@ -414,6 +419,7 @@ public static class Scenes
 	static void Bird(GameObject batchObject, float x, Prefabs p)
 	{
 		GameObject wrapper = Box(Make("Bird", batchObject, x - batchObject.transform.position.x, 0), 1, 1, true);
+		wrapper.layer = 12;
 		GameObject flock = Hidden(Make("birds", wrapper, 0, -4.4f));
 		Add<activeObject>(wrapper)._activeObject = flock;
 		GameObject birdObject = Box(Make("bird", flock), 0.8f, 0.5f, false);

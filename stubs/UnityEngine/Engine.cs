@@ -16,8 +16,17 @@ namespace UnityEngine
 		public static TextWriter Output;
 		/// <summary>Registers the code that builds a scene, as the engine would load it.</summary>
 		public static void Register(string scene, Action build) { Engine.scenes[scene] = build; }
-		/// <summary>Destroys the current scene and builds the named one.</summary>
-		public static void Load(string scene) { Engine.Load(scene); }
+		/// <summary>A new run of the player: time from 0, no input, then the named scene.</summary>
+		public static void Launch(string scene)
+		{
+			Time.time = 0;
+			Time.timeScale = 1;
+			MouseHeld = QuitRequested = false;
+			MousePosition = Vector3.zero;
+			Key = null;
+			Engine.fixedTime = 0;
+			Engine.Load(scene);
+		}
 		/// <summary>Runs one frame of 0.02 s.</summary>
 		public static void Frame() { Engine.Frame(); }
 		/// <summary>Mouse button 0 held, the mouse position, and a key pressed for the next frame.</summary>
@@ -45,7 +54,7 @@ namespace UnityEngine
 		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static bool building;
 		static string levelToLoad;
-		static float fixedTime;
+		internal static float fixedTime;
 
 		internal static void Load(string scene)
 		{
