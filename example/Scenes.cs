@@ -15,6 +15,7 @@ public static class Scenes
 		Physics2D.IgnoreLayerCollision(10, 10);	// the laser beam and its sphere
 		Physics2D.IgnoreLayerCollision(12, 0);	// the waves' markers and the AiCollider meet nothing else
 		Physics2D.IgnoreLayerCollision(12, 10);
+		Physics2D.IgnoreLayerCollision(11, 13);	// coins and the revive effect
 	}
 
 	static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, float z = 0)
@@ -198,6 +199,7 @@ public static class Scenes
 		Click("resurgenceCancel", reminderOver, canva.resurgenceCancel);
 		canva.closeMenuOver = Hidden(Click("CloseMenuOver", ui, canva.CloseMenuOver));
 		GameObject revive = Hidden(Box(Make("ResurgenceEffectss", null, 20, -1), 80, 8, true));
+		revive.layer = 13;
 		Add<ResurgenceEffectss>(revive);
 		Body2(revive, true);
 		canva.ResurgenceEffectss = revive;
@@ -521,6 +523,7 @@ public static class Scenes
 
 		// A coin group: the centre coin, two coins placed from it, a low coin, and what they may become.
 		GameObject diamondObject = Box(Make("diamond", root), 0.5f, 0.5f, true);
+		diamondObject.layer = 11;
 		Add<diamond>(diamondObject).ImaDiamond = imaDiamond;
 		GameObject gold1 = Coin("gold1", root, texGold, 20);
 		GameObject gold2 = Coin("gold2", root, texGold, 50);
@@ -528,10 +531,12 @@ public static class Scenes
 		golds g = Add<golds>(p.golds);
 		g.diamond = diamondObject; g.gold1 = gold1; g.gold2 = gold2;
 		GameObject centre = Box(Make("goldCentre", p.golds), 0.5f, 0.5f, true);
+		centre.layer = 11;
 		Add<goldCentre>(centre).texGold = texGold;
 		foreach (float side in new[] { -0.8f, 0.8f })
 		{
 			gold coin = Add<gold>(Box(Make("gold", p.golds, side, 0), 0.5f, 0.5f, true));
+			coin.gameObject.layer = 11;
 			coin.centre = centre.transform;
 			coin.texGold = texGold;
 			coin.multiple = 0.6f;
@@ -543,6 +548,7 @@ public static class Scenes
 	static GameObject Coin(string name, GameObject parent, GameObject texGold, byte golds)
 	{
 		GameObject coin = Box(Make(name, parent), 0.5f, 0.5f, true);
+		coin.layer = 11;
 		goldN script = Add<goldN>(coin);
 		script.texGold = texGold;
 		script.goldSingle = golds;

@@ -418,6 +418,7 @@ public class MenuImages : MonoBehaviour {
 	/// </summary>
 	void AcquisitionGold()
 	{
+		reminder.SetActive(true);
 		deblocking.color = new Color(1f,0f,0f,1f);
 		deblocking.text = "金币不足";
 		// Outside the shop page the confirm button is relabelled to lead there.
@@ -656,14 +657,12 @@ public class MenuImages : MonoBehaviour {
 		switch(deblocking.text)
 		{
 		case "消费20颗钻石购进榴弹炮吗?":
-			// Deducts 10 though the prompt text names 20.
-			canvas.diamonds -= 10;
+			canvas.diamonds -= 20;
 			PlayerPrefs.SetInt("_diamonds",canvas.diamonds);
 			acquisitionHowitzer();
 			break;
 		case "消费30颗钻石购进激光炮吗?":
-			// Deducts 20 though the prompt text names 30.
-			canvas.diamonds -= 20;
+			canvas.diamonds -= 30;
 			PlayerPrefs.SetInt("_diamonds",canvas.diamonds);
 			acquisitionLaserGun();
 			break;
