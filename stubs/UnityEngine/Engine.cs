@@ -254,7 +254,7 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 	}
 
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{
@@ -279,7 +279,7 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width = 1280, height = 720;
+		internal static int width = 1280, height = 720;
 		public static ScreenOrientation orientation = ScreenOrientation.LandscapeLeft;
 		public static bool autorotateToLandscapeLeft, autorotateToLandscapeRight, autorotateToPortrait, autorotateToPortraitUpsideDown;
 		public static int sleepTimeout;
@@ -319,7 +319,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float aspect = 16f / 9f;
-		public float orthographicSize = 5f;
+		internal float orthographicSize = 5f;
 		public static Camera mainCamera
 		{
 			get { GameObject go = GameObject.FindWithTag("MainCamera"); return go == null ? null : go.GetComponent<Camera>(); }

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public class Animator : Behaviour
 	{
-		public string state;
+		internal string state;
 		internal readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
 		public void Play(string stateName)
 		{
@@ -27,9 +27,8 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool mute;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; Say(clip != null ? clip.name : name); }
-		public void Pause() { isPlaying = false; }
+		public void Play() { Say(clip != null ? clip.name : name); }
+		public void Pause() { }
 		public void PlayOneShot(AudioClip oneShot) { Say(oneShot != null ? oneShot.name : name); }
 		void Say(string sound)
 		{

@@ -88,8 +88,6 @@ namespace UnityEngine
 	public class Collision
 	{
 		public GameObject gameObject { get; internal set; }
-		public Transform transform { get { return gameObject.transform; } }
-		public Vector3 relativeVelocity { get; internal set; }
 	}
 
 	public class Collision2D
@@ -242,8 +240,8 @@ namespace UnityEngine
 				}
 				else
 				{
-					Tell(a.c, "OnCollisionEnter", new Collision { gameObject = b.c.gameObject, relativeVelocity = vb - va });
-					Tell(b.c, "OnCollisionEnter", new Collision { gameObject = a.c.gameObject, relativeVelocity = va - vb });
+					Tell(a.c, "OnCollisionEnter", new Collision { gameObject = b.c.gameObject });
+					Tell(b.c, "OnCollisionEnter", new Collision { gameObject = a.c.gameObject });
 				}
 			}
 		}
@@ -294,7 +292,7 @@ namespace UnityEngine
 					if (Enter(ray, box, out float t) && t <= best)
 					{
 						best = t; hit = true;
-						hitInfo = new RaycastHit { point = ray.origin + ray.direction * t, distance = t, collider = col };
+						hitInfo = new RaycastHit { point = ray.origin + ray.direction * t };
 					}
 				}
 			return hit;
