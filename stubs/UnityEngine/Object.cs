@@ -44,7 +44,6 @@ namespace UnityEngine
 		public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name) : this(name, true) { }
 		internal GameObject(string name, bool root)
 		{

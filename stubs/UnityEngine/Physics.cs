@@ -9,9 +9,10 @@ namespace UnityEngine
 {
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity;
+		internal Vector3 velocity;
+		internal bool useGravity = true;
 		public float mass = 1f, drag;
-		public bool useGravity = true, isKinematic;
+		public bool isKinematic;
 		internal bool resting;
 		internal float spin;	// degrees a second about z
 
@@ -38,12 +39,13 @@ namespace UnityEngine
 
 	public class Rigidbody2D : Component
 	{
-		public Vector2 velocity;
-		public float mass = 1f, drag, gravityScale = 1f, angularVelocity;
+		internal Vector2 velocity;
+		internal float drag, angularVelocity;
+		public float mass = 1f, gravityScale = 1f;
 		public bool isKinematic, fixedAngle;
 		internal bool resting;
 
-		public void AddForce(Vector2 force) { if (!isKinematic) velocity += force * (Time.fixedDeltaTime / mass); }
+		internal void AddForce(Vector2 force) { if (!isKinematic) velocity += force * (Time.fixedDeltaTime / mass); }
 		public void AddRelativeForce(Vector2 force) { AddForce(transform.rotation * (Vector3)force); }
 		public void AddTorque(float torque) { if (!isKinematic && !fixedAngle) angularVelocity += torque / mass * Time.fixedDeltaTime; }
 	}
