@@ -79,7 +79,7 @@ public class WeaponTests
 	public void HowitzerShellsExplodeAmongSoldiers()
 	{
 		Game game = Game.Armed();
-		string shot = game.Do("click Howitzer", "wait 12", "aim 1000 540", "press", "wait 0.5", "release", "wait 1.5", "show");
+		string shot = game.Do("click Howitzer", "wait 16", "aim 1000 540", "press", "wait 0.3", "release", "wait 1.5", "show");
 		Assert.Contains("sound howitzerFire", shot);
 		Assert.Contains("demise", shot);
 		Assert.Contains("texScore = +", shot);
@@ -97,6 +97,18 @@ public class WeaponTests
 		string second = game.Do("wait 1.5", "press", "wait 0.1", "release", "wait 0.2", "show");
 		Assert.Contains("animation person2(Clone) demiseCannon", second);
 		Assert.Contains("texScore = +", second);
+	}
+
+	// Job 15: the beam lies along the barrel's angle: an 18° shot passes over a bird far off its line,
+	// and a shot aimed at a bird overhead kills it.
+	[Fact]
+	public void AngledLaserBeamHitsWhatLiesOnItsLine()
+	{
+		Game game = Game.Armed();
+		string beside = game.Do("click LaserGun", "wait 8.2", "aim 1000 501", "press", "wait 0.1", "release", "wait 0.6");
+		Assert.DoesNotContain("birdDemise", beside);
+		string aimed = game.Do("wait 10.5", "aim 798 691", "press", "wait 0.1", "release", "wait 0.5");
+		Assert.Contains("animation bird birdDemise", aimed);
 	}
 
 	// Job 16: one torpedo a 20 s: it dives with a splash and explodes under a ship, killing its crew.

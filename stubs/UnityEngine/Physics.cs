@@ -1,6 +1,7 @@
 // A stand-in for the Unity engine, not the engine: plain physics. Bodies move by their velocity each
 // fixed step under gravity and drag; colliders are boxes (size times scale about the transform's
-// position, 2D ones ignore z); overlaps that start send OnTriggerEnter(2D) or OnCollisionEnter(2D).
+// position, turned by its z rotation, 2D ones ignore z); overlaps that start send OnTriggerEnter(2D)
+// or OnCollisionEnter(2D).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -109,15 +110,18 @@ namespace UnityEngine
 	public static class Physics
 	{
 		static readonly HashSet<(Component, Component)> touching = new HashSet<(Component, Component)>();
-		static readonly Dictionary<Component, Vector3> last = new Dictionary<Component, Vector3>();
+		static Dictionary<Component, Vector3> last = new Dictionary<Component, Vector3>();
 
 		internal static void Reset() { touching.Clear(); last.Clear(); }
 
 		struct Box
 		{
 			public Component c; public IBox shape; public Component body; public Vector3 was, at, half;
-			public Vector3 min { get { return at - half; } }
-			public Vector3 max { get { return at + half; } }
+			public float cos, sin;	// the box's z rotation
+			public Vector3 u { get { return new Vector3(cos, sin, 0); } }
+			public Vector3 v { get { return new Vector3(-sin, cos, 0); } }
+			// An offset from the box's centre, in the box's own axes.
+			public Vector3 Local(Vector3 d) { return new Vector3(d.x * cos + d.y * sin, d.y * cos - d.x * sin, d.z); }
 		}
 
 		static Component Body(Component c, bool twoD)
@@ -134,37 +138,43 @@ namespace UnityEngine
 		{
 			IBox shape = (IBox)c;
 			Vector3 s = Vector3.Scale(shape.Size, c.transform.lossyScale);
-			return new Box { c = c, shape = shape, was = at, at = at, half = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) / 2 };
+			double angle = c.transform.rotation.eulerAngles.z * Math.PI / 180;
+			return new Box { c = c, shape = shape, was = at, at = at, half = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) / 2, cos = (float)Math.Cos(angle), sin = (float)Math.Sin(angle) };
 		}
 
 		static List<Box> Colliders()
 		{
 			var boxes = new List<Box>();
+			var seen = new Dictionary<Component, Vector3>();	// a collider that wasn't there last step starts where it is
 			foreach (GameObject go in Engine.AllActive())
 				foreach (Component c in go.components)
 					if (c is IBox shape && !(c is Behaviour b && !b.enabled))
 					{
 						Box box = Bounds(c, c.transform.position);
 						if (last.TryGetValue(c, out Vector3 was)) box.was = was;
-						last[c] = box.at;
+						seen[c] = box.at;
 						box.body = Body(c, shape.TwoD);
 						boxes.Add(box);
 					}
+			last = seen;
 			return boxes;
 		}
 
-		// Checked along the step's motion in pieces no longer than the boxes, so fast shells don't pass through.
+		// Checked along the step's motion in pieces no longer than the boxes, so fast shells don't pass through;
+		// the turned boxes overlap when no axis of either one separates them.
 		static bool Overlap(Box a, Box b, bool twoD)
 		{
 			float pieces = Math.Max(Pieces(a), Pieces(b));
 			for (int k = 1; k <= pieces; k++)
 			{
-				Vector3 pa = a.was + (a.at - a.was) * (k / pieces), pb = b.was + (b.at - b.was) * (k / pieces);
-				if (Math.Abs(pa.x - pb.x) <= a.half.x + b.half.x && Math.Abs(pa.y - pb.y) <= a.half.y + b.half.y
-					&& (twoD || Math.Abs(pa.z - pb.z) <= a.half.z + b.half.z)) return true;
+				Vector3 d = a.was - b.was + (a.at - a.was - b.at + b.was) * (k / pieces);
+				if (!twoD && Math.Abs(d.z) > a.half.z + b.half.z) continue;
+				if (new[] { a.u, a.v, b.u, b.v }.All(n => Math.Abs(Dot(d, n)) <= Reach(a, n) + Reach(b, n))) return true;
 			}
 			return false;
 		}
+		static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
+		static float Reach(Box box, Vector3 n) { return box.half.x * Math.Abs(Dot(box.u, n)) + box.half.y * Math.Abs(Dot(box.v, n)); }
 		static float Pieces(Box box)
 		{
 			float small = Math.Max(0.05f, Math.Min(box.half.x, box.half.y));
@@ -273,9 +283,8 @@ namespace UnityEngine
 					if (c is Collider col)
 					{
 						Box box = Bounds(col, col.transform.position);
-						float dx = Math.Max(box.min.x - position.x, Math.Max(0, position.x - box.max.x));
-						float dy = Math.Max(box.min.y - position.y, Math.Max(0, position.y - box.max.y));
-						float dz = Math.Max(box.min.z - position.z, Math.Max(0, position.z - box.max.z));
+						Vector3 p = box.Local(position - box.at);
+						float dx = Math.Max(0, Math.Abs(p.x) - box.half.x), dy = Math.Max(0, Math.Abs(p.y) - box.half.y), dz = Math.Max(0, Math.Abs(p.z) - box.half.z);
 						if (dx * dx + dy * dy + dz * dz <= radius * radius) found.Add(col);
 					}
 			return found.ToArray();
@@ -299,16 +308,16 @@ namespace UnityEngine
 				}
 			return hit;
 		}
-		// Slab test: where the ray enters the box.
+		// Slab test in the box's own axes: where the ray enters the box.
 		static bool Enter(Ray ray, Box box, out float t)
 		{
 			float near = 0, far = float.PositiveInfinity;
-			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
-			float[] lo = { box.min.x, box.min.y, box.min.z }, hi = { box.max.x, box.max.y, box.max.z };
+			Vector3 origin = box.Local(ray.origin - box.at), direction = box.Local(ray.direction);
+			float[] o = { origin.x, origin.y, origin.z }, d = { direction.x, direction.y, direction.z }, hi = { box.half.x, box.half.y, box.half.z };
 			for (int i = 0; i < 3; i++)
 			{
-				if (Math.Abs(d[i]) < 1e-8f) { if (o[i] < lo[i] || o[i] > hi[i]) { t = 0; return false; } continue; }
-				float t1 = (lo[i] - o[i]) / d[i], t2 = (hi[i] - o[i]) / d[i];
+				if (Math.Abs(d[i]) < 1e-8f) { if (Math.Abs(o[i]) > hi[i]) { t = 0; return false; } continue; }
+				float t1 = (-hi[i] - o[i]) / d[i], t2 = (hi[i] - o[i]) / d[i];
 				near = Math.Max(near, Math.Min(t1, t2));
 				far = Math.Min(far, Math.Max(t1, t2));
 			}
