@@ -35,12 +35,12 @@ public static class Program
 		switch (words[0])
 		{
 			case "click":
-				Button button = Active().Where(go => go.name == arg).Select(go => go.GetComponent<Button>()).FirstOrDefault(b => b != null);
+				Button button = Reachable().Where(go => go.name == arg).Select(go => go.GetComponent<Button>()).FirstOrDefault(b => b != null);
 				if (button == null) Say("no button " + arg); else button.onClick.Invoke();
 				break;
 			case "down":
 			case "up":
-				EventTrigger trigger = Active().Where(go => go.name == arg).Select(go => go.GetComponent<EventTrigger>()).FirstOrDefault(t => t != null);
+				EventTrigger trigger = Reachable().Where(go => go.name == arg).Select(go => go.GetComponent<EventTrigger>()).FirstOrDefault(t => t != null);
 				if (trigger == null) Say("nothing to press at " + arg);
 				else if (words[0] == "down") trigger.OnPointerDown(new PointerEventData());
 				else trigger.OnPointerUp(new PointerEventData());
@@ -59,6 +59,8 @@ public static class Program
 			case "show":
 				foreach (GameObject go in Active())
 				{
+					Image image = go.GetComponent<Image>();
+					if (image != null) Say(Path(go) + " fill " + image.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
 					Text text = go.GetComponent<Text>();
 					if (text == null) continue;
 					BaseVertexEffect effect = go.GetComponent<BaseVertexEffect>();
@@ -85,6 +87,13 @@ public static class Program
 	}
 
 	static IEnumerable<GameObject> Active() { return Host.Scene().ToList(); }
+	// As the UI system does: the front-most open screen (the last drawn) takes the pointer, so only its own
+	// objects and what is drawn after it can be reached.
+	static IEnumerable<GameObject> Reachable()
+	{
+		List<GameObject> active = Active().ToList();
+		return active.Skip(Math.Max(0, active.FindLastIndex(Scenes.Screens.Contains)));
+	}
 	static string Path(GameObject go) { return go.transform.parent == null ? go.name : Path(go.transform.parent.gameObject) + "/" + go.name; }
 	static void Say(string line) { if (Host.Output != null) Host.Output.WriteLine(line); }
 }

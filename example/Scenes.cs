@@ -1,5 +1,6 @@
 // The host's part: builds the scenes "start" and "Drama" in code, as the engine would load them. Art
 // is blank placeholders (SpriteRenderers without sprites, AudioClips with just a name).
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -8,6 +9,9 @@ using UnityEngine.UI;
 
 public static class Scenes
 {
+	/// <summary>The full-screen panels of the scene: the front-most open one takes the pointer.</summary>
+	public static readonly HashSet<GameObject> Screens = new HashSet<GameObject>();
+
 	public static void Register()
 	{
 		Host.Register("start", BuildStart);
@@ -27,6 +31,7 @@ public static class Scenes
 		return go;
 	}
 	static GameObject Hidden(GameObject go) { go.SetActive(false); return go; }
+	static GameObject Screen(GameObject go) { Screens.Add(go); return go; }
 	static T Add<T>(GameObject go) where T : Component, new() { return go.AddComponent<T>(); }
 	static AudioSource Source(GameObject go, string clip)
 	{
@@ -95,6 +100,7 @@ public static class Scenes
 
 	static void BuildDrama()
 	{
+		Screens.Clear();
 		GameObject prefabs = Hidden(Make("prefabs"));
 		Prefabs p = BuildPrefabs(prefabs);
 
@@ -170,7 +176,7 @@ public static class Scenes
 		scenerys.towardsTheLeft = canva.towardsTheLeft.gameObject;
 		scenerys.towardsTheRight = canva.towardsTheRight.gameObject;
 		GameObject skillButton = Click("SkillShowAndConceal", ui, canva.SkillShowAndConceal);
-		Source(skillButton, "skills");
+		AudioSource skillsSound = Source(skillButton, "skills");
 		canva.skillShowAndConceal = skillButton;
 
 		// The skills panel: one button a weapon, the bought ones shown by MenuImages.
@@ -186,11 +192,11 @@ public static class Scenes
 		Make("torpedoNot", skills);
 
 		// Game over, the revive dialog, the revive effect.
-		GameObject gameOver = Hidden(Make("gameOver", ui));
+		GameObject gameOver = Screen(Hidden(Make("gameOver", ui)));
 		canva.gameOver = gameOver;
 		Click("GameOverResurgence", gameOver, canva.GameOverResurgence);
 		Click("GameOverCountersign", gameOver, canva.GameOverCountersign);
-		GameObject reminderOver = Hidden(Make("reminderOver", ui));
+		GameObject reminderOver = Screen(Hidden(Make("reminderOver", ui)));
 		canva.reminderOver = reminderOver.transform;
 		Label("deblocking", reminderOver);
 		GameObject overConfirm = Make("butConfirm", reminderOver);
@@ -198,6 +204,9 @@ public static class Scenes
 		Label("texConfirm", overConfirm, "确    定");
 		Click("resurgenceCancel", reminderOver, canva.resurgenceCancel);
 		canva.closeMenuOver = Hidden(Click("CloseMenuOver", ui, canva.CloseMenuOver));
+		// Drawn in hierarchy order: the HUD, the game-over screens, the menu (in Canva), then CloseMenuOver over it.
+		canvaObject.transform.parent = ui.transform;
+		canva.closeMenuOver.transform.parent = ui.transform;
 		GameObject revive = Hidden(Box(Make("ResurgenceEffectss", null, 20, -1), 80, 8, true));
 		revive.layer = 13;
 		Add<ResurgenceEffectss>(revive);
@@ -254,13 +263,13 @@ public static class Scenes
 		canva.howitzer = howitzerObject;
 		canva.laserGun = laserObject;
 		canva.torpedo = torpedoObject;
-		canva._sound = new[] { soundsSource, click, mortarSound, cannonSound, howitzerSound, torpedoSound };
 
 		// The menu and its pages.
-		GameObject menu = Hidden(Make("menu", canvaObject));
+		GameObject menu = Screen(Hidden(Make("menu", canvaObject)));
 		canva.menu = menu;
 		MenuImages images = Add<MenuImages>(menu);
-		Source(menu, "page");
+		AudioSource page = Source(menu, "page");
+		canva._sound = new[] { soundsSource, click, skillsSound, page, mortarSound, cannonSound, howitzerSound, torpedoSound };
 		Clips(images);
 		images.canvas = canva;
 		images.Weapon = weapon.transform;
@@ -271,7 +280,7 @@ public static class Scenes
 		images._sprayMat4 = new Material("spray4");
 		images._explode = p.explode;
 		images._shell = p.shell;
-		images._cannonShell = p.cannonShells.GetComponentsInChildren<cannonShell>();
+		images._cannonShell = p.cannonShells.transform.Cast<Transform>().Select(shell => shell.GetComponent<cannonShell>()).ToArray();
 		images.HowitzerShell = p.howitzerShells.transform;
 		images._howitzerExplode = p.howitzerExplode;
 		images._laserBeam = beamScript;
@@ -327,7 +336,7 @@ public static class Scenes
 		Click("buyGold", propPage, images.buyGold);
 		Click("buyDiamond", propPage, images.buyDiamond);
 
-		GameObject reminder = Hidden(Make("reminder", menu));
+		GameObject reminder = Screen(Hidden(Make("reminder", menu)));
 		images.reminder = reminder;
 		images.deblocking = Label("deblocking", reminder);
 		images.deblocking.color = new Color(1f, 1f, 0.55f, 1f);
@@ -355,6 +364,19 @@ public static class Scenes
 		Bird(batch4, 500, p);
 		Ship("Ship", batch4, 520, 2, p);
 		Ship("FireBalloon", batch4, 560, 1, p);
+		// Then the same kinds again, two groups a wave and a group every 200 units (about a minute and a
+		// half), for a long game.
+		for (float x = 1000; x <= 3400; x += 400)
+		{
+			GameObject wave = Batch(x, p);
+			for (float at = x - 380; at < x; at += 200)
+			{
+				Ship("Ship", wave, at, 2, p);
+				Bird(wave, at + 10, p);
+				Ship("Vessel", wave, at + 70, 1, p);
+				Ship("FireBalloon", wave, at + 120, 1, p);
+			}
+		}
 	}
 
 	static GameObject Gun(string name, GameObject weapon, GameObject control, out Animator barrelAnimator, out Transform shoot)
@@ -404,7 +426,7 @@ public static class Scenes
 		// A deck, and a keel below it that stops a soldier pushed through the deck.
 		GameObject hull = Box3(Make(balloon ? "basket" : "hull", aiObject, 0, balloon ? -1.2f : -2.775f), balloon ? 1.5f : 6, balloon ? 0.6f : 0.25f, false);
 		hull.layer = 9;
-		if (!balloon) Box3(Make("keel", hull, 0, -1.25f), 6, 2.2f, false).layer = 9;
+		Box3(Make("keel", hull, 0, balloon ? -1.4f : -1.25f), balloon ? 1.5f : 6, 2.2f, false).layer = 9;
 		Still(hull);
 		Sprite(hull);
 		ai.ship = hull;

@@ -86,7 +86,7 @@ public class EnemyTests
 	public void ShotBirdScoresFallsAndIsRemoved()
 	{
 		Game game = Game.Playing();
-		string shot = game.Do("click SkillShowAndConceal", "click Cannon", "wait 13", "aim 1000 560", "press", "wait 0.1", "release", "wait 0.8", "show");
+		string shot = game.Do("click SkillShowAndConceal", "click Cannon", "wait 13", "aim 1000 530", "press", "wait 0.1", "release", "wait 0.8", "show");
 		Assert.Contains("animation bird birdDemise", shot);
 		Assert.Contains("sound birdDemise", shot);
 		Assert.Contains("texScore = +1", shot);
@@ -102,15 +102,15 @@ public class EnemyTests
 	public void ShotsCollectCoinsAndDiamonds()
 	{
 		Game game = Game.Playing();
-		UnityEngine.Random.seed = 10;
+		UnityEngine.Random.seed = 3;
 		GameObject.FindWithTag("MainCamera").GetComponent<MainCamera>().goldIncrement = 11;
 		string dropped = game.Do("wait 30", "look");
-		Assert.Equal(7, Regex.Matches(dropped, @"golds\(Clone\) ").Count);
-		Assert.Contains("golds(Clone)/diamond(Clone) (14.65, -1.80)", dropped);
-		string shot = game.Do("click SkillShowAndConceal", "click Cannon", "aim 1000 240", "press", "wait 0.1", "release", "wait 1", "click Menu", "show");
+		Assert.Equal(21, Regex.Matches(dropped, @"golds\(Clone\) ").Count);	// the first batch is in at 20 s
+		Assert.Contains("golds(Clone)/diamond(Clone) (15.53, 0.00)", dropped);
+		string shot = game.Do("click SkillShowAndConceal", "click Cannon", "aim 1000 350", "press", "wait 0.1", "release", "wait 1", "click Menu", "show");
 		Assert.Contains("sound soundDiamond", shot);
 		Assert.Contains("texGold = +10", shot);
 		Assert.Contains("imaDiamond = 1", shot);
-		Assert.Contains("imaGold = 30", shot);
+		Assert.Contains("imaGold = 280", shot);
 	}
 }

@@ -17,10 +17,12 @@ public class ShopTests
 		Assert.Contains("UI/gameOver ", played);
 		Assert.Contains("UI/life = 0", played);
 		Assert.Equal(0, Time.timeScale);
+		Assert.Contains("no button Pause", game.Do("click Pause"));	// under the game-over screen
+		Assert.Equal(0, Time.timeScale);
 	}
 
-	// Job 23: the revive spends the shown diamonds, doubles the next price, gives 5 lives and a 3 s
-	// revive effect; without diamonds it leads to the shop; cancel closes; restart reloads Drama.
+	// Job 23: the revive spends the shown diamonds, gives 5 lives and a 3 s revive effect, and the next
+	// game over asks double; without diamonds it leads to the shop; cancel closes; restart reloads Drama.
 	[Fact]
 	public void ReviveSpendsDiamondsOrLeadsToTheShop()
 	{
@@ -34,6 +36,7 @@ public class ShopTests
 		Assert.Contains("_diamonds=2", game.Saved);
 		Assert.Equal(2, GameObject.FindWithTag("GameController").GetComponent<Canva>().diamondConsume);
 		Assert.DoesNotContain("ResurgenceEffectss", game.Do("wait 3.1", "look ResurgenceEffectss"));
+		Assert.Contains("deblocking = 将消耗2颗钻石", game.Do("wait 215", "click GameOverResurgence", "show"));
 
 		Game poor = Game.Playing();
 		string dialog = poor.Do("wait 145", "click GameOverResurgence", "show");
@@ -52,7 +55,7 @@ public class ShopTests
 	public void UpgradesSpendGoldUpToTheCap()
 	{
 		Game game = Game.InDrama("_golds=5000");
-		string upgraded = game.Do("click NotBuyWeapons", "click IntensifyMortar", "show");
+		string upgraded = game.Do("click Weapons", "click IntensifyMortar", "show");
 		Assert.Contains("sound intensifyAud", upgraded);
 		Assert.Contains("intensifyMortar/price/consume = 2100", upgraded);
 		Assert.Contains("intensifyMortar/result = +1", upgraded);
@@ -61,14 +64,14 @@ public class ShopTests
 		Assert.Contains("_mortarMultiple=2", game.Saved);
 
 		Game capped = Game.InDrama("_golds=50000 _mortarMultiple=13 _mortarConsume=14200");
-		string atCap = capped.Do("click NotBuyWeapons", "click IntensifyMortar", "show");
+		string atCap = capped.Do("click Weapons", "click IntensifyMortar", "show");
 		Assert.DoesNotContain("intensifyMortar/price", atCap);
 		Assert.Contains("UI/golds = 50000", atCap);
 
-		string poor = Game.InDrama().Do("click NotBuyWeapons", "click IntensifyCannon", "show");
+		string poor = Game.InDrama().Do("click Weapons", "click IntensifyCannon", "show");
 		Assert.Contains("reminder/deblocking = 金币不足", poor);
 		Assert.Contains("texConfirm = 立即获得", poor);
-		Assert.Contains("menu/prop/buyDiamond", Game.InDrama().Do("click NotBuyWeapons", "click IntensifyCannon", "click RemConfirm", "look"));
+		Assert.Contains("menu/prop/buyDiamond", Game.InDrama().Do("click Weapons", "click IntensifyCannon", "click RemConfirm", "look"));
 	}
 
 	// Job 25: each purchase asks first and spends what its prompt names; a bought weapon stays bought.
@@ -76,7 +79,7 @@ public class ShopTests
 	public void BuyingSpendsWhatThePromptNames()
 	{
 		Game game = Game.InDrama("_diamonds=100 _golds=6000");
-		Assert.Contains("deblocking = 消费30颗钻石购进激光炮吗?", game.Do("click NotBuyWeapons", "click buyLaserGun", "show"));
+		Assert.Contains("deblocking = 消费30颗钻石购进激光炮吗?", game.Do("click Weapons", "click buyLaserGun", "show"));
 		Assert.Contains("deblocking = 已获得激光炮", game.Do("click RemConfirm", "show"));
 		Assert.Contains("_diamonds=70", game.Saved);
 		game.Do("click RemConfirm", "click buyHowitzer", "click RemConfirm", "click RemConfirm");
@@ -84,10 +87,10 @@ public class ShopTests
 		game.Do("click Props", "click buyDiamond", "click RemConfirm", "click RemConfirm", "click buyGold", "click RemConfirm");
 		Assert.Contains("_diamonds=50", game.Saved);
 		Assert.Contains("_golds=5500", game.Saved);
-		string bought = Game.InDrama(file: game.SaveFile).Do("click SkillShowAndConceal", "look");
+		string bought = Game.InDrama(file: game.SaveFile).Do("click CloseMenu", "wait 1.1", "click SkillShowAndConceal", "look");
 		Assert.Contains("skills/laserGun/LaserGun", bought);
 		Assert.DoesNotContain("skills/laserGunNot", bought);
-		Assert.Contains("deblocking = 钻石不足", Game.InDrama().Do("click NotBuyWeapons", "click buyTorpedo", "show"));
+		Assert.Contains("deblocking = 钻石不足", Game.InDrama().Do("click Weapons", "click buyTorpedo", "show"));
 	}
 
 	// Job 26: a background choice switches scenery, spray and weapons' height, and is restored next time.
@@ -95,12 +98,12 @@ public class ShopTests
 	public void BattleBackgroundIsChosenAndRestored()
 	{
 		Game game = Game.InDrama();
-		string chosen = game.Do("click Resource", "click Scenery2", "look");
+		string chosen = game.Do("click Scenerys", "click Scenery2", "look");
 		Assert.Contains("backgrounds/scenery2", chosen);
 		Assert.DoesNotContain("backgrounds/scenery1", chosen);
 		Assert.Contains("Weapon (-7.29, -2.64)", chosen);
 		Assert.Equal("spray2", Images._spray.renderer.material.name);
-		string restored = Game.InDrama(file: game.SaveFile).Do("click Resource", "look");
+		string restored = Game.InDrama(file: game.SaveFile).Do("click Scenerys", "look");
 		Assert.Contains("backgrounds/scenery2", restored);
 		Assert.Contains("sc2/s2", restored);
 	}

@@ -1,9 +1,12 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class WeaponTests
 {
 	static Canva Canva { get { return GameObject.FindWithTag("GameController").GetComponent<Canva>(); } }
+	// The health of the soldiers on the field.
+	static int Health() { return Host.Scene().Select(go => go.GetComponent<person>()).Where(p => p != null).Sum(p => p.HP); }
 
 	// Job 10: the skills panel shows and hides; a chosen weapon is the only one active.
 	[Fact]
@@ -30,20 +33,18 @@ public class WeaponTests
 	public void AimingTurnsTheBarrelAndOnlyTheBattlefieldFires()
 	{
 		Game game = Game.Playing();
-		string aimed = game.Do("aim 1000 600", "press", "wait 0.1", "look");
+		string aimed = game.Do("click SkillShowAndConceal", "aim 1000 600", "press", "wait 0.1", "look");
 		Assert.Contains("forceStrip (5.01, 3.33)", aimed);
 		Assert.Contains("Weapon/Control ", aimed);
 		Assert.Contains("Weapon/mortar/barrel/shoot (-5.83, -1.39)", aimed);
 		string released = game.Do("release", "look Control");
 		Assert.Contains("sound mortarFire", released);
 		Assert.DoesNotContain("Weapon/Control", released);
-		MainCamera mainCamera = GameObject.FindWithTag("MainCamera").GetComponent<MainCamera>();
-		Assert.Equal(0, mainCamera.butMortar.fillAmount);
-		game.Do("wait 1");
-		Assert.True(mainCamera.butMortar.fillAmount >= 1);
+		Assert.Contains("skills/mortar/Mortar fill 0.00", game.Do("show"));
+		Assert.Contains("skills/mortar/Mortar fill 1.00", game.Do("wait 1", "show"));
 
 		Assert.DoesNotContain("mortarFire", game.Do("aim 600 10", "press", "wait 0.3", "release"));
-		Assert.False(mainCamera.IfHit);
+		Assert.False(GameObject.FindWithTag("MainCamera").GetComponent<MainCamera>().IfHit);
 	}
 
 	// Job 12: a charged star hits a soldier, sticks to him and explodes 3 s later; he dies and scores.
@@ -66,9 +67,12 @@ public class WeaponTests
 	{
 		Game game = Game.Playing();
 		game.Do("click SkillShowAndConceal", "click Cannon", "wait 14", "aim 1000 250", "press", "wait 0.2");
+		int health = Health();
 		string fired = game.Do("release", "wait 0.5");
 		Assert.Contains("sound cannonFire", fired);
-		Assert.Contains("sound cannonHit", fired);
+		int hits = System.Text.RegularExpressions.Regex.Matches(fired, "sound cannonHit").Count;
+		Assert.NotEqual(0, hits);
+		Assert.Equal(15 * hits, health - Health());	// 15 HP a hit at level 1
 		string reloading = game.Do("press", "release", "wait 2.2");
 		Assert.DoesNotContain("cannonFire", reloading);
 		Assert.Contains("sound cannonChambering", reloading);

@@ -26,7 +26,8 @@ namespace UnityEngine.UI
 
 	public class Image : Behaviour
 	{
-		public float fillAmount = 1f;
+		float fill = 1f;
+		public float fillAmount { get { return fill; } set { fill = System.Math.Max(0f, System.Math.Min(1f, value)); } }	// kept within 0 to 1
 	}
 
 	public class Button : Behaviour
