@@ -74,7 +74,8 @@ public class ShopTests
 		Assert.Contains("menu/prop/buyDiamond", Game.InDrama().Do("click Weapons", "click IntensifyCannon", "click RemConfirm", "look"));
 	}
 
-	// Job 25: each purchase asks first and spends what its prompt names; a bought weapon stays bought.
+	// Job 25: each purchase asks first, spends what its prompt names and shows what is left; a bought
+	// weapon stays bought.
 	[Fact]
 	public void BuyingSpendsWhatThePromptNames()
 	{
@@ -84,9 +85,13 @@ public class ShopTests
 		Assert.Contains("_diamonds=70", game.Saved);
 		game.Do("click RemConfirm", "click buyHowitzer", "click RemConfirm", "click RemConfirm");
 		Assert.Contains("_diamonds=50", game.Saved);
-		game.Do("click Props", "click buyDiamond", "click RemConfirm", "click RemConfirm", "click buyGold", "click RemConfirm");
+		Assert.Contains("UI/golds = 0\n", game.Do("click Props", "click buyDiamond", "click RemConfirm", "show"));
+		game.Do("click RemConfirm", "click buyGold", "click RemConfirm");
 		Assert.Contains("_diamonds=50", game.Saved);
 		Assert.Contains("_golds=5500", game.Saved);
+		string shown = game.Do("click RemConfirm", "click PersonalInformation", "show");
+		Assert.Contains("imaGold = 5500", shown);
+		Assert.Contains("imaDiamond = 50", shown);
 		string bought = Game.InDrama(file: game.SaveFile).Do("click CloseMenu", "wait 1.1", "click SkillShowAndConceal", "look");
 		Assert.Contains("skills/laserGun/LaserGun", bought);
 		Assert.DoesNotContain("skills/laserGunNot", bought);

@@ -714,6 +714,9 @@ public class MenuImages : MonoBehaviour {
 			Application.Quit();
 			break;
 		}
+		canvas.Gold();
+		imaGold.text = canvas.golds.ToString();
+		imaDiamond.text = canvas.diamonds.ToString();
 	}
 	public void RemCancel()
 	{
