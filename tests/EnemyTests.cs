@@ -111,6 +111,6 @@ public class EnemyTests
 		Assert.Contains("sound soundDiamond", shot);
 		Assert.Contains("texGold = +10", shot);
 		Assert.Contains("imaDiamond = 1", shot);
-		Assert.Contains("imaGold = 280", shot);
+		Assert.Contains("imaGold = 220", shot);
 	}
 }

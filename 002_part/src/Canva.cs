@@ -46,7 +46,7 @@ public class Canva : MonoBehaviour {
 	public	byte		_mainMultiple;		//游戏等级
 	public	string		strRank = "菜鸟";	//每级别初始游戏评定称号
 	public	byte		life = 5;			//玩家的生命值
-	public	byte		diamondConsume = 1;	//复活要消耗多少个钻石
+	public	int			diamondConsume = 1;	//复活要消耗多少个钻石
 	public	bool		cannonBo = false;	//true就创建一个舰队，false就跳过
 	public	bool		muteSound = false;	//声音的失真状态
 	public	bool		muteMusic = false;	//音乐的失真状态

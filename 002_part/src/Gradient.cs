@@ -46,8 +46,11 @@ public class Gradient : BaseVertexEffect {
 				}
 			}
 			
-			// If all vertices share one y, the height is 0 and the lerp factor becomes 0/0.
+			// If all vertices share one y, the height is taken as 1 so the lerp factor is 0, not 0/0.
 			uiElementHeight = topY - bottomY;
+			if (uiElementHeight == 0) {
+				uiElementHeight = 1;
+			}
 			for (int j = 0; j < count; j++) {
 				uiVertex = vertexList[j];
 				// Factor 0 at the lowest vertex gives bottomColor and 1 at the highest gives

@@ -89,8 +89,7 @@ public class MenuImages : MonoBehaviour {
 		imaScoreHistory.text = canvas.scoreHistory.ToString();
 		imaRank.text = canvas.strRank;
 		
-		// The placeholder trophy text is hidden only when a copper cup exists, so silver or gold
-		// alone still leaves it showing.
+		// The placeholder trophy text is hidden as soon as any cup exists.
 		if(canvas.copperCup > 0)
 		{
 			texTrophy.SetActive(false);
@@ -99,11 +98,13 @@ public class MenuImages : MonoBehaviour {
 		}
 		if(canvas.silverCup > 0)
 		{
+			texTrophy.SetActive(false);
 			texSilverCup.transform.parent.gameObject.SetActive(true);
 			texSilverCup.text = "x" + canvas.silverCup.ToString();
 		}
 		if(canvas.goldenCup > 0)
 		{
+			texTrophy.SetActive(false);
 			texGoldenCup.transform.parent.gameObject.SetActive(true);
 			texGoldenCup.text = "x" + canvas.goldenCup.ToString();
 		}

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Linq;
 
 public class golds : MonoBehaviour {
 	public GameObject diamond;
@@ -12,7 +13,8 @@ public class golds : MonoBehaviour {
 
 	void Gold1(){
 		byte thisByte = GameObject.FindWithTag ("MainCamera").GetComponent<MainCamera>().goldIncrement;
-		foreach(Transform _transform in transform){
+		// A snapshot, so the clones parented below are not rolled again.
+		foreach(Transform _transform in transform.Cast<Transform>().ToArray()){
 
 			// Each child has a 1 in 101 chance of becoming a diamond once goldIncrement is over
 			// 10.
