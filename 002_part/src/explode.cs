@@ -15,7 +15,7 @@ public class explode : MonoBehaviour {
 					float distance = Vector3.Distance(transform.position,hit.transform.position);
 					// Falls off linearly: at distance 1 of radius 2 harmPower is 0.5, so harm1 is
 					// 100*0.5*2 = 100; a body whose pivot lies past the radius takes none.
-					float harmPower = Mathf.Max(0, 1 - distance/radius);
+					float harmPower = Mathf.Clamp(1 - distance/radius, 0, 1);
 
 					float harm1 = harm*harmPower*2;
 

@@ -164,7 +164,6 @@ namespace UnityEngine
 	{
 		public const float Infinity = float.PositiveInfinity;
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
-		public static float Max(float a, float b) { return a > b ? a : b; }
 	}
 
 	public struct Color
